@@ -197,15 +197,15 @@ namespace _CodeSmith
 			writer.Write(@"//日期："); 	writer.Write(DateTime.Now.ToLongDateString());	writer.WriteLine();
 			writer.WriteLine(@"///");
 			writer.WriteLine();
-			writer.WriteLine(@"<table cellpadding="+Convert.ToChar(34)+@"0"+(char)34+@" cellspacing="+Convert.ToChar(34)+@"0"+(char)34+@" border="+Convert.ToChar(34)+@"0"+(char)34+@" width="+Convert.ToChar(34)+@"100%"+(char)34+@">");
+			writer.WriteLine(@"<table cellpadding=""0"" cellspacing=""0"" border=""0"" width=""100%"">");
 			foreach(ColumnSchema column in SourceTable.Columns)
 			{
 			writer.WriteLine(@"	<tr>");
-			writer.WriteLine(@"		<td width="+Convert.ToChar(34)+@"170px"+(char)34+@" width="+Convert.ToChar(34)+@"30"+(char)34+@" align="+Convert.ToChar(34)+@"right"+(char)34+@">");
+			writer.WriteLine(@"		<td width=""170px"" width=""30"" align=""right"">");
 			writer.WriteLine(@"            ");
 			writer.WriteLine(@"        </td>");
 			writer.WriteLine(@"		<td>");
-			writer.Write(@"		    <asp:TextBox ID="+Convert.ToChar(34)+@"Txt");	writer.Write(column.Name);	writer.WriteLine(""+(char)34+@" runat="+Convert.ToChar(34)+@"server"+(char)34+@" Columns="+Convert.ToChar(34)+@"80"+(char)34+@" MaxLength="+Convert.ToChar(34)+@"255"+(char)34+@"></asp:TextBox>");
+			writer.Write(@"		    <asp:TextBox ID=""Txt");	writer.Write(column.Name);	writer.WriteLine(@""" runat=""server"" Columns=""80"" MaxLength=""255""></asp:TextBox>");
 			writer.WriteLine(@"		</td>");
 			writer.WriteLine(@"	</tr>");
 			}
